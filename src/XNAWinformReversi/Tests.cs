@@ -1,11 +1,8 @@
 using System;
 using XNAWinformReversi.GameLogic;
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Content;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Input;
-using Microsoft.Xna.Framework.Media;
 using XNAWinformReversi.UI_Forms;
 
 namespace XNAWinformReversi

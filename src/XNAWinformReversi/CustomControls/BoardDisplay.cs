@@ -7,9 +7,7 @@ using WinFormsGraphicsDevice;
 using XNAWinformReversi.GameLogic;
 
 using Microsoft.Xna.Framework;
-using Microsoft.Xna.Framework.Audio;
 using Microsoft.Xna.Framework.Graphics;
-using Microsoft.Xna.Framework.Input;
 using Microsoft.Xna.Framework.Content;
 
 namespace XNAWinformReversi.CustomControls

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
 using XNAWinformReversi.CustomControls;
-using XNAWinformReversi.Forms;
 
 namespace XNAWinformReversi.GameLogic
 {
@@ -17,6 +16,8 @@ namespace XNAWinformReversi.GameLogic
             White = 1,
             Black = 2
         }
+
+        public enum Status { Empty = Piece.Empty, White = Piece.White, Black = Piece.Black }
 
         private List<Direction> _directionList;
 
