@@ -205,9 +205,9 @@ namespace XNAWinformReversi.GameLogic
                 }
             }
 
-            // startMove runs at every node that finishes its loop with a chosen move, not only at
-            // the root.
-            if (!move.Equals(Square.Empty))
+            // Only the root plays its chosen move: it is the one node with the full search depth
+            // and the AI's colour, as a pass at the root gives the other colour that depth.
+            if (depth == searchDepth && currentPlayer == playerColor && !move.Equals(Square.Empty))
             {
                 _form.startMove(currentPlayer, move.x, move.y);
             }
