@@ -22,10 +22,10 @@ namespace XNAWinformReversi
             {
                 for (int j = 0; j < 8; ++j)
                 {
-                    int array = board._board2DArray[i, j];
-                    if (array != (int)BoardModel.Status.Empty)
+                    int squareValue = board._board2DArray[i, j];
+                    if (squareValue != (int)BoardModel.Status.Empty)
                     {
-                        Console.WriteLine("board array: ({0},{1}) = {2}", i, j, array);
+                        Console.WriteLine("board array: ({0},{1}) = {2}", i, j, squareValue);
                     }
                 }
             }
@@ -35,10 +35,10 @@ namespace XNAWinformReversi
             {
                 for (int m = 0; m < 8; ++m)
                 {
-                    int currentArray = currentBoard._board2DArray[k, m];
-                    if (currentArray != (int)BoardModel.Status.Empty)
+                    int currentSquareValue = currentBoard._board2DArray[k, m];
+                    if (currentSquareValue != (int)BoardModel.Status.Empty)
                     {
-                        Console.WriteLine("currentBoard array: ({0},{1}) = {2}", k, m, currentArray);
+                        Console.WriteLine("currentBoard array: ({0},{1}) = {2}", k, m, currentSquareValue);
                     }
                 }
             }

@@ -31,10 +31,10 @@ namespace XNAWinformReversi.GameLogic
         private MainUIForm _form;
         private BoardModel _model;
         private Boolean tookCorner;
-        public AdvancedAI(int color, int diffictuly, BoardModel model)
+        public AdvancedAI(int color, int difficulty, BoardModel model)
         {
             this.playerColor = color;
-            this._difficulty = diffictuly;
+            this._difficulty = difficulty;
             this._model = model;
         }
 
@@ -130,9 +130,9 @@ namespace XNAWinformReversi.GameLogic
             //base case - game is over
             if (checkGameOver(board))
             {
-                int bestMove = calcScore(board);
+                int finalScore = calcScore(board);
 
-                if (bestMove > 0)
+                if (finalScore > 0)
                     moveValue = 100;
                 else
                     moveValue = -100;

@@ -148,14 +148,14 @@ namespace XNAWinformReversi.GameLogic
         private void doGameOver()
         {
             //we need to get the game info and check for winners and losers.
-            int gameOver = _model.getWinner();
+            int winner = _model.getWinner();
             string gameOverString = "";
             //this means that we have met a tie
-            if (gameOver == 0)
+            if (winner == 0)
             {
                 gameOverString = "--- TIE ---";
             }
-            else if (gameOver == (int)Piece.Black)
+            else if (winner == (int)Piece.Black)
             {
                 gameOverString = "--- Black Wins ---";
             }
