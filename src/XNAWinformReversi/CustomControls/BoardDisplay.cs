@@ -100,7 +100,7 @@ namespace XNAWinformReversi.CustomControls
             {
                 for (int y = 0; y < 8; y++)
                 {
-                    baseBoardArray[x, y] = 0;
+                    baseBoardArray[x, y] = (int)Piece.Empty;
                 }
             }
         }

@@ -124,12 +124,12 @@ namespace XNAWinformReversi.GameLogic
             bool result = false;
             piecesToFlipList.Clear();
             int opponentColor = getOpponentColor(color);
-            int squareColor = 0;
+            int squareColor = (int)Piece.Empty;
 
 
-            // Relies on Empty being 0: any occupied square reads as greater than 0 and is not a
-            // legal move.
-            if (!isOnBoard(xStart, yStart) || getSquareValue(xStart, yStart) > 0)
+            // Relies on Empty being the lowest value: any occupied square reads as greater and is
+            // not a legal move.
+            if (!isOnBoard(xStart, yStart) || getSquareValue(xStart, yStart) > (int)Piece.Empty)
             {
                 return false;
             }
@@ -285,7 +285,7 @@ namespace XNAWinformReversi.GameLogic
         /// </summary>
         public int getWinner()
         {
-            int winner = 0;
+            int winner = (int)Piece.Empty;
             if (this.getBlackPieceCount() < this.getWhitePieceCount())
             {
                 winner = (int)Piece.White;

@@ -151,7 +151,7 @@ namespace XNAWinformReversi.GameLogic
             int winner = _model.getWinner();
             string gameOverString = "";
             //this means that we have met a tie
-            if (winner == 0)
+            if (winner == (int)Piece.Empty)
             {
                 gameOverString = "--- TIE ---";
             }
